@@ -19,6 +19,7 @@ public class CharacterSelectionMenu : MonoBehaviour
         // playerObjects.Length.
         selectedCharacter = PlayerPrefs.GetInt(selectedCharacterDataName, 0);
         playerObjects[selectedCharacter].SetActive(true);
+        CameraFollow.target = playerObjects[selectedCharacter].transform;
         GameOver.GameIsOver = false;
         UIManager.coinCount = 0;
         levelCompleted = GetComponent<LevelCompleted>();
