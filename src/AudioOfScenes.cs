@@ -17,6 +17,8 @@ public class AudioOfScenes : MonoBehaviour
         FindObjectOfType<AudioManager>().Play("themeBGM");
     }
     public void finalLevelBGM() {
+        FindObjectOfType<AudioManager>().StopSound("themeBGM");
+        FindObjectOfType<AudioManager>().Play("finalBGM");
     }
 
     public void buttonEffect()

@@ -6,21 +6,22 @@ public class PauseMenu : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        bool finalLevel = SceneManager.GetActiveScene().name.ToString() == "FinalGameplay";
         if (Input.GetKeyDown(KeyCode.Escape) || Input.GetButtonDown("Pause"))
         {
             if(GameIsPaused)
             {
-                Resume();
+                if(finalLevel) ResumeFinal(); else Resume();
             }
             else
             {
-                Pause();
+                if(finalLevel) PauseFinal(); else Pause();
             }
         }
 
         // Runs every frame, so in FinalGameplay the lives display stays hidden even after Resume
         // re-enables it.
-        if(SceneManager.GetActiveScene().name.ToString() == "FinalGameplay")
+        if(finalLevel)
         {
             lives.SetActive(false);
         }
@@ -83,6 +84,7 @@ public class PauseMenu : MonoBehaviour
         // Time scale is global and survives scene loads, so without this the main menu would load
         // frozen.
         Time.timeScale = 1f;
+        GameIsPaused = false;
         GameOver.GameIsOver = false;
         UIManager.coinCount = 0;
         UIManager.clearLives(UIManager.remainingLives);

@@ -97,6 +97,15 @@ public class JobTests
     }
 
     [Fact]
+    public void EscapeInTheFinalLevelStopsAndRestartsItsMusic()
+    {
+        host.Step("load FinalGameplay");
+        host.Step("click finalLevelBGM");
+        Has(host.Step("key Escape"), "paused=True", "playing=MainMenuMusic,buttonFX,pauseEffect");
+        Has(host.Step("key Escape"), "paused=False", "lives=False", "playing=MainMenuMusic,finalBGM,buttonFX");
+    }
+
+    [Fact]
     public void ResumeButtonResumes()
     {
         host.Step("key Escape");
@@ -104,11 +113,12 @@ public class JobTests
     }
 
     [Fact]
-    public void LoadMenuReturnsToTheMainMenu()
+    public void LoadMenuUnpausesSoTheNextEscapePauses()
     {
         host.Step("click playInGameBGM");
         host.Step("key Escape");
-        Has(host.Step("click LoadMenu"), "scene=MainMenu(0)", "timeScale=1", "playing=MainMenuMusic,buttonFX");
+        Has(host.Step("click LoadMenu"), "scene=MainMenu(0) paused=False timeScale=1", "playing=MainMenuMusic,buttonFX");
+        Has(host.Step("key Escape"), "paused=True");
     }
 
     [Fact]
@@ -123,7 +133,8 @@ public class JobTests
     public void SceneMusicSwapsTracks()
     {
         Has(host.Step("click playInGameBGM"), "playing=themeBGM");
-        Has(host.Step("click nextLevelBGM"), "playing=themeBGM");
-        Has(host.Step("click buttonEffect"), "playing=themeBGM,buttonFX");
+        Has(host.Step("click finalLevelBGM"), "playing=finalBGM");
+        Has(host.Step("click nextLevelBGM"), "playing=themeBGM,finalBGM");
+        Has(host.Step("click buttonEffect"), "playing=themeBGM,finalBGM,buttonFX");
     }
 }
