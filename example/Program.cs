@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-// Does the engine's part: builds the scene in code, runs one frame a typed line and prints what the scripts did.
+// Does the engine's part: builds the scene in code and runs one frame a typed line.
 public class Host
 {
     readonly List<GameObject> objects = new();
@@ -31,6 +31,8 @@ public class Host
         cameraFollow = Add<CameraFollow>();
         cameraFollow.transform.position = cameraFollow.offset = new Vector3(0, 0, -10);
         cameraFollow.smoothFactor = 5;
+        cameraFollow.minValues = new Vector3(-20, -20, -10);
+        cameraFollow.maxValues = new Vector3(20, 20, -10);
         checkpoint = Add<CheckpointController>();
         checkpoint.redFlag = checkpoint.gameObject.AddComponent<SpriteRenderer>().sprite = new Sprite { name = "red" };
         checkpoint.greenFlag = new Sprite { name = "green" };

@@ -22,6 +22,7 @@ public class CameraFollow : MonoBehaviour
     void Follow()
     {
         Vector3 targetPosition = target.position + offset;
+        targetPosition = Vector3.Max(minValues, Vector3.Min(maxValues, targetPosition));
 
         // smoothFactor 5 with a 0.02 s fixed step moves the camera 10% of the remaining gap per
         // tick.

@@ -36,7 +36,6 @@ public class GameObject : Object
         return component;
     }
 
-    // Calls the method, public or not, on each component that has it.
     public void SendMessage(string methodName, object value = null)
     {
         foreach (Component component in components.ToList())
@@ -57,7 +56,6 @@ public class Component : Object
 
 public class MonoBehaviour : Component
 {
-    // Runs the routine to its end, waiting out each WaitForSeconds.
     public void StartCoroutine(IEnumerator routine)
     {
         while (routine.MoveNext())
@@ -87,11 +85,10 @@ public struct Vector3
 
     public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 
-    public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-    {
-        t = Math.Clamp(t, 0f, 1f);
-        return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
-    }
+    public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
+
+    public static Vector3 Min(Vector3 a, Vector3 b) => new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z));
+    public static Vector3 Max(Vector3 a, Vector3 b) => new Vector3(Math.Max(a.x, b.x), Math.Max(a.y, b.y), Math.Max(a.z, b.z));
 
     public override string ToString() => FormattableString.Invariant($"({x:F2}, {y:F2}, {z:F2})");
 }

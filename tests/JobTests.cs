@@ -15,7 +15,6 @@ public class JobTests
         host = new Host();
     }
 
-    // Each part is whole fields of the host's line.
     static void Has(string line, params string[] parts)
     {
         foreach (string part in parts)
@@ -79,7 +78,7 @@ public class JobTests
     public void CameraMovesATenthOfTheGapEachStep()
     {
         Has(host.Step("move 10 0 0"), "camera=(1.00, 0.00, -10.00)");
-        Has(host.Step(""), "camera=(1.90, 0.00, -10.00)");
+        Has(host.Step("move 100 -100 0"), "camera=(2.90, -2.00, -10.00)");
     }
 
     [Fact]
