@@ -6,7 +6,7 @@ public class PauseMenu : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        bool finalLevel = SceneManager.GetActiveScene().name.ToString() == "FinalGameplay";
+        bool finalLevel = SceneManager.GetActiveScene().name == "FinalGameplay";
         if (Input.GetKeyDown(KeyCode.Escape) || Input.GetButtonDown("Pause"))
         {
             if(GameIsPaused)
