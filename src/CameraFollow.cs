@@ -26,8 +26,6 @@ public class CameraFollow : MonoBehaviour
 
         // smoothFactor 5 with a 0.02 s fixed step moves the camera 10% of the remaining gap per
         // tick.
-        Vector3 boundPosition = Vector3.Lerp(transform.position, targetPosition, smoothFactor * Time.fixedDeltaTime);
-
-        transform.position = boundPosition;
+        transform.position = Vector3.Lerp(transform.position, targetPosition, smoothFactor * Time.fixedDeltaTime);
     }
 }
